@@ -3,8 +3,6 @@
 /// </summary>
 public sealed class ArgsDirectLaunchTask : LaunchTask
 {
-    private IMessageDialog dialog;
-    
     /// <summary>
     /// A constructor that takes the program path and its arguments
     /// </summary>

@@ -3,8 +3,6 @@
 /// </summary>
 public sealed class ArgsLaunchTask : LaunchTask
 {
-    private IMessageDialog dialog;
-
     /// <summary>
     /// A constructor that takes the program path and its arguments
     /// </summary>

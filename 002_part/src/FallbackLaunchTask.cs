@@ -3,8 +3,6 @@
 /// </summary>
 internal sealed class FallbackLaunchTask : LaunchTask
 {
-    private IMessageDialog dialog;
-
     public FallbackLaunchTask(string fileName, string folder) : this(fileName, new MessageBoxNotifier(), new ShellProcessRunner())
     {
         // This replaces the fileName path set by the chained constructor, and arguments stay null.

@@ -8,6 +8,7 @@ public abstract class LaunchTask
     protected string[] arguments;
     protected bool isReady;
     protected bool isSilent;
+    protected IMessageDialog dialog;
 
     /// <summary>
     /// A generic launch task
@@ -24,5 +25,37 @@ public abstract class LaunchTask
         this.arguments = arguments;
         this.runner = runner;
         isReady = true;
+    }
+
+    /// <summary>
+    /// Checks that the program exists, telling the user when it doesn't and the task isn't silent
+    /// </summary>
+    /// <returns>true if the task should run</returns>
+    public virtual bool CanRun()
+    {
+        isReady = runner.FileExists(path);
+        if (!isReady && !isSilent)
+            dialog.Show(Document.ExeNotFoundMessage, new string[] { path }, true);
+
+        return isReady;
+    }
+
+    /// <summary>
+    /// Starts the program with its arguments, telling the user when it fails and the task isn't silent
+    /// </summary>
+    public void Run()
+    {
+        isReady = runner.Launch(path, arguments == null ? string.Empty : string.Join(" ", arguments), false);
+        if (!isReady && !isSilent)
+            dialog.Show(Document.ExeLaunchFailedShell, new string[] { path }, true);
+    }
+
+    /// <summary>
+    /// Determines whether or not the task succeeded
+    /// </summary>
+    /// <returns></returns>
+    public bool Succeeded()
+    {
+        return isReady;
     }
 }

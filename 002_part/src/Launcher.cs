@@ -37,4 +37,31 @@ public sealed class Launcher
         this.exporter = exporter;
         this.taskFactory = taskFactory;
     }
+
+    /// <summary>
+    /// Reads the settings and runs the program's task, then the task of the running process
+    /// </summary>
+    /// <param name="args">The arguments to pass to the program</param>
+    /// <returns>true if the program's task succeeded</returns>
+    public bool Execute(string[] args)
+    {
+        spec = settings.GetLaunchSpec();
+        if (string.IsNullOrEmpty(spec.Folder) && string.IsNullOrEmpty(spec.FileName))
+        {
+            dialog.Show(Document.ExprInvalid, null, true);
+            return false;
+        }
+
+        LaunchTask task;
+        if (spec.IsRequired)
+            task = args.Length > 0 ? taskFactory.CreateDirectTask(spec, args) : taskFactory.CreateDirectTask(spec);
+        else
+            task = args.Length > 0 ? taskFactory.CreateTask(spec, args) : taskFactory.CreateTask(spec);
+
+        exporter.Export(task);
+        exporter.Export(taskFactory.CreateRunningTask(spec));
+        exporter.Finish();
+
+        return task.Succeeded();
+    }
 }

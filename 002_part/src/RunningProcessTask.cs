@@ -7,7 +7,6 @@ using System.Diagnostics;
 /// </summary>
 internal sealed class RunningProcessTask : LaunchTask
 {
-    private IMessageDialog dialog;
     private bool canRun;
 
     /// <summary>

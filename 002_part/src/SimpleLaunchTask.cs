@@ -3,8 +3,6 @@
 /// </summary>
 public sealed class SimpleLaunchTask : LaunchTask
 {
-    private IMessageDialog dialog;
-
     /// <summary>
     /// Creates the task with the default message box dialog and process runner
     /// </summary>

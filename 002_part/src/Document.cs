@@ -1,0 +1,11 @@
+/// <summary>
+/// The messages that the launcher can show
+/// </summary>
+public enum Document
+{
+    ExprInvalid,
+    ExeNotFoundMessage,
+    ExeLaunchFailedShell,
+    ExeLaunchFailedUnknown,
+    GenericEx
+}
