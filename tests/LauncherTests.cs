@@ -62,8 +62,13 @@ public class LauncherTests : IDisposable
         files.Add(path);
         File.WriteAllText(path, text);
         if (executable)
-            Process.Start("chmod", "+x " + path).WaitForExit();
+            MakeExecutable(path);
         return path;
+    }
+
+    private static void MakeExecutable(string path)
+    {
+        Process.Start("chmod", "+x " + path).WaitForExit();
     }
 
     /// <summary>
@@ -116,8 +121,9 @@ public class LauncherTests : IDisposable
     public void WatchedProcessRunsTheFolderProgramUnlessAnEarlierTaskFailed()
     {
         string sleep = Path.Combine(Path.GetTempPath(), "2105914300");
+        files.Add(sleep);
         File.Copy("/bin/sleep", sleep, true);
-        Process.Start("chmod", "+x " + sleep).WaitForExit();
+        MakeExecutable(sleep);
         watched = Process.Start(sleep, "60");
         string program = WriteProgram(AppPaths.GetAppFilePath("watched"));
 
