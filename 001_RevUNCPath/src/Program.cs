@@ -124,22 +124,24 @@ namespace RevUNCPath
         private static void ProcesaRama(RegistryKey key)
         {
             // Each subkey is handled on its own. A failure, such as a missing DirProgramas value,
-            // skips only that application and leaves the open subkey unclosed.
+            // skips only that application, and its subkey is still closed.
             Array.ForEach(key.GetSubKeyNames(), subkeyName =>
             {
                 try
                 {
-                    var skApp = key.OpenSubKey(subkeyName, true);
-                    var dirapl = skApp.GetValue("DirProgramas").ToString();
-                    // Only paths starting with \\ are rewritten. Paths that are already local or
-                    // already use a drive letter are left alone.
-                    if (dirapl.StartsWith(@"\\"))
+                    using (var skApp = key.OpenSubKey(subkeyName, true))
                     {
-                        string driveapl = ConvertUNCToDrive(dirapl);
-                        skApp.SetValue("DirProgramas", driveapl);
-                    }
+                        var dirapl = skApp.GetValue("DirProgramas").ToString();
+                        // Only paths starting with \\ are rewritten. Paths that are already local or
+                        // already use a drive letter are left alone.
+                        if (dirapl.StartsWith(@"\\"))
+                        {
+                            string driveapl = ConvertUNCToDrive(dirapl);
+                            skApp.SetValue("DirProgramas", driveapl);
+                        }
 
-                    skApp.Close();
+                        skApp.Close();
+                    }
                 }
                 catch (Exception)
                 {
