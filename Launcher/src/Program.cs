@@ -11,11 +11,11 @@ static class Program
     {
         try
         {
-            Launcher pr = new Launcher();
+            Launcher launcher = new Launcher();
 
             // The exit code is 0 only when Execute reports success. A false result or any
             // exception gives -1.
-            if(pr.Execute(args))
+            if(launcher.Execute(args))
                 return 0;
 
         }

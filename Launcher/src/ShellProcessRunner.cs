@@ -40,9 +40,9 @@ public sealed class ShellProcessRunner : ProcessRunner
             // disposed afterwards. Without waiting, the returned Process is not kept.
             if (waitForExit)
             {
-                using (Process pr = Process.Start(startInfo))
+                using (Process process = Process.Start(startInfo))
                 {
-                    pr.WaitForExit();
+                    process.WaitForExit();
                 }
             }
             else

@@ -37,14 +37,14 @@ public sealed class TaskRunner : IExporter
     /// </summary>
     public void Finish()
     {
-        foreach (LaunchTask p in tasks)
+        foreach (LaunchTask task in tasks)
         {
-            if (p.CanRun()) // true-if the action should be executed - false-if should skip & continue
-                p.Run();
+            if (task.CanRun()) // true-if the action should be executed - false-if should skip & continue
+                task.Run();
 
             // Succeeded is checked even when CanRun skipped the task, so a skipped task that
             // reports failure still stops the remaining ones.
-            if (!p.Succeeded()) // true-if the action succeeded - false-stops the remaining tasks
+            if (!task.Succeeded()) // true-if the action succeeded - false-stops the remaining tasks
                 return;
         }
     }
