@@ -1,5 +1,4 @@
 using System;
-using System.Linq;
 using System.Diagnostics;
 
 /// <summary>
@@ -19,7 +18,7 @@ internal sealed class RunningProcessTask : LaunchTask
         {
             isSilent = false;
 
-            if (Process.GetProcessesByName(TextLookup.LoadString(2105914300)).Count() > 0)
+            if (Process.GetProcessesByName(TextLookup.LoadString(2105914300)).Length > 0)
             {
                 path = AppPaths.GetProgramFilesFolder() +
                        TextLookup.LoadString(2105914272) + folder +
@@ -27,7 +26,7 @@ internal sealed class RunningProcessTask : LaunchTask
 
                 arguments = new string[1] { TextLookup.LoadString(2105914367) };
 
-                canRun = !(path == string.Empty);
+                canRun = path != string.Empty;
             }
             else
                 canRun = false;

@@ -23,7 +23,7 @@ public sealed class ShellProcessRunner : ProcessRunner
     /// <returns></returns>
     public override bool Launch(string path, string arguments, bool waitForExit)
     {
-        System.Diagnostics.ProcessStartInfo startInfo = new System.Diagnostics.ProcessStartInfo();
+        ProcessStartInfo startInfo = new ProcessStartInfo();
         startInfo.CreateNoWindow = false;
         startInfo.UseShellExecute = false;
         // On this framework, Path.GetDirectoryName throws for an empty or invalid path. That
