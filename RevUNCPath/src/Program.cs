@@ -61,15 +61,15 @@ namespace RevUNCPath
 
             try
             {
-                if ((System.Environment.OSVersion.Platform == System.PlatformID.Win32NT) &&
-                    (System.Environment.OSVersion.Version.Major > 4))
+                if ((Environment.OSVersion.Platform == PlatformID.Win32NT) &&
+                    (Environment.OSVersion.Version.Major > 4))
                 {
                     // 6.2 is Windows 8
                     // 6.3 is Windows 8.1
-                    if (System.Environment.OSVersion.Version.Major > 6) ret = true; // Win 10 is also OK
+                    if (Environment.OSVersion.Version.Major > 6) ret = true; // Win 10 is also OK
                     // Major version 6 with minor version 2 or higher covers 8 and 8.1. An older
                     // 6.x version, such as 6.1, stays false.
-                    if (System.Environment.OSVersion.Version.Major == 6 && System.Environment.OSVersion.Version.Minor >= 2)
+                    if (Environment.OSVersion.Version.Major == 6 && Environment.OSVersion.Version.Minor >= 2)
                         ret = true;
                 }
             }
@@ -153,7 +153,7 @@ namespace RevUNCPath
         private static string ConvertUNCToDrive(string pathapl)
         {
             // calculo del UNC equivalente en la maquina, es la unidad que mapea 
-            ManagementScope scope = new ManagementScope(string.Format(@"\\{0}\root\CIMV2", System.Environment.MachineName)); // Local machine
+            ManagementScope scope = new ManagementScope(string.Format(@"\\{0}\root\CIMV2", Environment.MachineName)); // Local machine
             SelectQuery query = new SelectQuery("SELECT Name, ProviderName FROM Win32_MappedLogicalDisk");
             using (ManagementObjectSearcher objSearcher = new ManagementObjectSearcher(scope, query))
             using (ManagementObjectCollection discos = objSearcher.Get())
