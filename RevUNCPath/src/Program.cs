@@ -209,15 +209,15 @@ namespace RevUNCPath
 
             try
             {
-                using (RegistryKey kpolsyst =
+                using (RegistryKey krunonce =
                     Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\RunOnce", true))
                 {
-                    if (kpolsyst != null) // existe en todos los SO
+                    if (krunonce != null) // existe en todos los SO
                     {
                         // The RunOnce entry points at this same executable, so it runs once more
                         // after the next logon and then the entry is removed.
-                        kpolsyst.SetValue("RevPathUNCApp", exePath);
-                        kpolsyst.Close();
+                        krunonce.SetValue("RevPathUNCApp", exePath);
+                        krunonce.Close();
                     }
                 }
             }
